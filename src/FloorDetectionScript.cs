@@ -9,6 +9,7 @@ public class FloorDetectionScript : MonoBehaviour
     [SerializeField]
     private GameObject player;
     public bool isGrounded;
+    private int floorCount;
 
     // Start is called once before the first execution of Update after the MonoBehaviour is created
     void Start()
@@ -27,6 +28,7 @@ public class FloorDetectionScript : MonoBehaviour
     {
     if (collision.gameObject.CompareTag("Floor"))
         {
+            floorCount++;
             isGrounded = true; // The player is touching the ground
             Debug.Log("isGrounded = true");
         }
@@ -34,9 +36,7 @@ public class FloorDetectionScript : MonoBehaviour
 
     private void OnTriggerExit2D(Collider2D collision)
     {
-        // Leaving any floor clears the flag even if another floor is still overlapped, so adjacent
-        // platforms can briefly report not grounded.
-        if (collision.gameObject.CompareTag("Floor"))
+        if (collision.gameObject.CompareTag("Floor") && --floorCount == 0)
         {
             isGrounded = false; // The player is not touching the ground
             Debug.Log("isGrounded = false");

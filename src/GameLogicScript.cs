@@ -21,19 +21,13 @@ public class GameLogicScript : MonoBehaviour
     {
         float score = script.playerScore;
         myText.text = script.playerScore.ToString();
-        // When the score has not risen this frame the method returns early, so the fall check
-        // below runs only on frames where a new best is set.
         if (score > BestScore)
         {
             BestScore = score;
         }
-        else
-        {
-            return;
-        }
 
         // A y of -5 or lower counts as falling off.
-        if (Player.transform.position.y <= -5)
+        if (Player && Player.transform.position.y <= -5)
         {
             Destroy(Player);
             Debug.Log(BestScore);

@@ -48,6 +48,9 @@ namespace UnityEngine
         }
 
         public static void Destroy(GameObject obj) => GameObject.scene.Remove(obj);
+
+        // False once destroyed.
+        public static implicit operator bool(Object obj) => GameObject.scene.Contains(obj as GameObject);
     }
 
     public class Transform

@@ -33,8 +33,11 @@ public class GameTests
         Play.Frame("Wall");
         Assert.False(Player.script.isGrounded);
         Play.Frame("Floor");
-        Assert.True(Player.script.isGrounded);
+        var other = new GameObject { tag = "Floor" }.AddComponent<Collider2D>();
+        Player.script.gameObject.SendMessage("OnTriggerEnter2D", other);
         Play.Frame("");
+        Assert.True(Player.script.isGrounded);
+        Player.script.gameObject.SendMessage("OnTriggerExit2D", other);
         Assert.False(Player.script.isGrounded);
     }
 
@@ -103,13 +106,12 @@ public class GameTests
     }
 
     [Fact]
-    public void FallenPlayerLeavesOnTheNextScoringFrame()
+    public void FallenPlayerLeavesAtOnce()
     {
         Play.Load();
-        Play.Frame("-6");
-        Frames(8);
+        Play.Frame("-4");
         Assert.Contains(Play.player, GameObject.scene);
-        Frames(1);
+        Play.Frame("-6");
         Assert.DoesNotContain(Play.player, GameObject.scene);
     }
 }
