@@ -20,7 +20,7 @@ public static class Play
         {
             Frame(line);
             Console.WriteLine($"score {scoreText.text}  height {player.transform.position.y}  speed {player.GetComponent<Rigidbody2D>().velocity.y}"
-                + $"  platforms {Count("Floor")}  coins {Count("Coin")}{(GameObject.scene.Contains(player) ? "" : "  fallen off")}");
+                + $"  platforms {Count("Floor")}  coins {Count("Coin")}{(player ? "" : "  fallen off")}");
         }
     }
 
