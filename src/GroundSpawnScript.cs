@@ -51,10 +51,10 @@ public class GroundSpawnScript : MonoBehaviour
                 {
                     // The coin sits 1.2 units above the platform it accompanies, at the same spawn
                     // x.
-                    GameObject Object = Instantiate(Coin, new Vector2(transform.position.x, randomHeight + 1.2f), Quaternion.identity);
+                    Instantiate(Coin, new Vector2(transform.position.x, randomHeight + 1.2f), Quaternion.identity);
                 }
 
-                GameObject newTypeOne = Instantiate(GroundTypeOne, new Vector2(transform.position.x, randomHeight), Quaternion.identity);
+                Instantiate(GroundTypeOne, new Vector2(transform.position.x, randomHeight), Quaternion.identity);
                 Timer = 0;
             }
 
@@ -62,10 +62,10 @@ public class GroundSpawnScript : MonoBehaviour
             {
                 if (RandomCoin == 5)
                 {
-                    GameObject Object = Instantiate(Coin, new Vector2(transform.position.x, randomHeight + 1.2f), Quaternion.identity);
+                    Instantiate(Coin, new Vector2(transform.position.x, randomHeight + 1.2f), Quaternion.identity);
                 }
 
-                GameObject newTypeTwo = Instantiate(GroundTypeTwo, new Vector2(transform.position.x, randomHeight), Quaternion.identity);
+                Instantiate(GroundTypeTwo, new Vector2(transform.position.x, randomHeight), Quaternion.identity);
                 Timer = 0;
             }
 
@@ -73,10 +73,10 @@ public class GroundSpawnScript : MonoBehaviour
             {
                 if (RandomCoin == 5)
                 {
-                    GameObject Object = Instantiate(Coin, new Vector2(transform.position.x, randomHeight + 1.2f), Quaternion.identity);
+                    Instantiate(Coin, new Vector2(transform.position.x, randomHeight + 1.2f), Quaternion.identity);
                 }
 
-                GameObject newTypeThree = Instantiate(GroundTypeThree, new Vector2(transform.position.x, randomHeight), Quaternion.identity);
+                Instantiate(GroundTypeThree, new Vector2(transform.position.x, randomHeight), Quaternion.identity);
                 Timer = 0;
             }
         }
